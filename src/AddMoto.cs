@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AddMoto : MonoBehaviour
+{
+    // The bike whose root carries the MotoController.
+    public GameObject player;
+}
