@@ -208,28 +208,23 @@ public static class Scenes {
 
 	/// <summary>
 	/// The level menu's Animator clips: turning on toMotoShop, toSeason, toSetting or toShop plays a
-	/// clip whose first event is named after the bool and whose last, clipLength later, adds "Off".
-	/// The settings clip also plays back when toSetting is turned off.
+	/// clip that sends the event named after the bool halfway through and the same name with "Off"
+	/// at its end. The settings clip also plays back when toSetting is turned off.
 	/// </summary>
-	static void PlayClips(Animator anim, GameObject events) {
-		List<string> started = new List<string>();
-		List<KeyValuePair<float, string>> ending = new List<KeyValuePair<float, string>>();
+	static void PlayClips(Animator anim, GameObject target) {
+		List<KeyValuePair<float, string>> events = new List<KeyValuePair<float, string>>();
 		bool inEvent = false;
 		anim.onSetBool = (name, on) => {
-			if (!inEvent && clips.Contains(name) && (on || name == "toSetting") && !started.Contains(name)) {
-				started.Add(name);
+			if (!inEvent && clips.Contains(name) && (on || name == "toSetting") && !events.Any(e => e.Value == name)) {
+				events.Add(new KeyValuePair<float, string>(Time.time + clipLength / 2, name));
+				events.Add(new KeyValuePair<float, string>(Time.time + clipLength, name + "Off"));
 			}
 		};
 		World.frameEnd = () => {
 			inEvent = true;
-			foreach (string clip in started) {
-				events.SendMessage(clip);
-				ending.Add(new KeyValuePair<float, string>(Time.time + clipLength, clip + "Off"));
-			}
-			started.Clear();
-			foreach (KeyValuePair<float, string> end in ending.Where(e => e.Key <= Time.time).ToList()) {
-				events.SendMessage(end.Value);
-				ending.Remove(end);
+			foreach (KeyValuePair<float, string> e in events.Where(e => e.Key <= Time.time).ToList()) {
+				target.SendMessage(e.Value);
+				events.Remove(e);
 			}
 			inEvent = false;
 		};

@@ -149,8 +149,8 @@ public class MenuLevels : MonoBehaviour {
 		coinText.text = "" + coin;
 		coinText.transform.GetChild (0).GetComponent<TextMesh> ().text = coinText.text;
 
-		// ToUpdateLvl fills lvlStars[0..lvl-1], so this length holds only while lvl is at most 45.
-		lvlStars = new int[45];
+		// ToUpdateLvl fills lvlStars[0..lvl-1], one entry for each of the 60 levels.
+		lvlStars = new int[60];
 
 		// Btns holds, in order, Btns1, the lvl_Btn array as assigned before it is rebuilt below,
 		// advPrice, then advDown. For example, 10 + 60 + 4 + 4 gives 78 slots, and index 74 is
@@ -482,7 +482,7 @@ public class MenuLevels : MonoBehaviour {
 								lvlPlayBool = true;
 							}
 
-							if (ray.collider && ray.collider.tag == "Lvl" + j + "_Btn") {
+							if (ray.collider && ray.collider.tag == "Lvl_Btn" && ray.collider.gameObject.name == "lvl" + j) {
 								lvlBool = true;
 							}
 							if (ray.collider && ray.collider.tag == "SpeedUp_Btn") {
