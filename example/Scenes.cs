@@ -185,12 +185,13 @@ public static class Scenes {
 		menu.advBlock = new GameObject[4];
 		menu.advText = new TextMesh[4];
 		menu.advTextPrice = new TextMesh[4];
+		// The up button's faces (price, free arrow, max badge, premium lock) share its tag.
 		for (int i = 0; i < 4; i++) {
 			menu.advPrice[i] = Button(stats[i] + "Up_Btn", menu.advMenu, stats[i] + "Price").gameObject;
 			menu.advArrUp[i] = Button(stats[i] + "Up_Btn", menu.advMenu, stats[i] + "ArrUp").gameObject;
 			menu.advDown[i] = Button(stats[i] + "Down_Btn", menu.advMenu).gameObject;
-			menu.advMax[i] = Obj(stats[i] + "Max", menu.advMenu);
-			menu.advBlock[i] = Obj(stats[i] + "Block", menu.advMenu);
+			menu.advMax[i] = Button(stats[i] + "Up_Btn", menu.advMenu, stats[i] + "Max").gameObject;
+			menu.advBlock[i] = Button(stats[i] + "Up_Btn", menu.advMenu, stats[i] + "Block").gameObject;
 			menu.advText[i] = Text(stats[i] + "Level", menu.advMenu);
 			menu.advTextPrice[i] = Text(stats[i] + "PriceText", menu.advPrice[i]);
 		}
