@@ -32,8 +32,9 @@ public static class Program {
 			List<string> gone = before.Keys.Where(k => !after.ContainsKey(k) && (!loaded || k.StartsWith("PlayerPrefs"))).ToList();
 			List<string> goneObjects = gone.Where(k => k.EndsWith(" shown")).Select(k => k.Substring(0, k.Length - 6)).ToList();
 			foreach (string key in gone) {
-				if (key.EndsWith(" shown") || !goneObjects.Any(o => key.StartsWith(o + " ") || key.StartsWith(o + "/"))) {
-					Console.WriteLine("  " + (key.EndsWith(" shown") ? key.Substring(0, key.Length - 6) : key) + ": gone");
+				string path = key.EndsWith(" shown") ? key.Substring(0, key.Length - 6) : null;
+				if (!goneObjects.Any(o => key.StartsWith(o + "/") || (path == null && key.StartsWith(o + " ")))) {
+					Console.WriteLine("  " + (path ?? key) + ": gone");
 				}
 			}
 		}
