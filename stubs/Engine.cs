@@ -160,7 +160,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		Transform parentTransform;
 		readonly List<Transform> children = new List<Transform>();
-		public Vector3 localPosition;
+		Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		public Transform parent {
@@ -198,7 +198,7 @@ namespace UnityEngine {
 	/// and the player loop. Each frame is one fixed step long.
 	/// </summary>
 	public static class World {
-		public const float fixedStep = 0.02f;
+		const float fixedStep = 0.02f;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		/// <summary>
 		/// Runs at the end of each frame, after LateUpdate; a scene sets it to play its animation clips.

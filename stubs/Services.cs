@@ -14,8 +14,7 @@ namespace UnityEngine {
 		Began,
 		Moved,
 		Stationary,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public struct Touch {
