@@ -24,14 +24,12 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// A box of the given size around the object's position.
+	/// A unit box around the object's position.
 	/// </summary>
 	public class Collider2D : Component {
-		public Vector2 size = new Vector2(1, 1);
-
 		internal bool Contains(Vector2 point) {
 			Vector3 center = transform.position;
-			return Math.Abs(point.x - center.x) <= size.x / 2 && Math.Abs(point.y - center.y) <= size.y / 2;
+			return Math.Abs(point.x - center.x) <= 0.5f && Math.Abs(point.y - center.y) <= 0.5f;
 		}
 	}
 
