@@ -259,6 +259,7 @@ public static class Scenes {
 		Parallax parallax = camera.AddComponent<Parallax>();
 		parallax.backgrounds = new[] { Layer("trees", null, -5), Layer("hills", null, -10) };
 		parallax.smoothing = 10;
+		parallax.smoothingY = 10;
 		parallax_New layers = camera.AddComponent<parallax_New>();
 		layers.backgrounds = new[] { Layer("mountains", null, -20), Layer("sky", null, -40) };
 		layers.smoothing = 1;

@@ -173,8 +173,8 @@ public class MainMenu : MonoBehaviour {
 						antiLagBool=true;
 					}
 				}
-				// A flag armed on one button stays armed if the finger lifts elsewhere, so a later
-				// release over that button fires it without a new press there.
+				// Every release disarms all flags, so a button fires only when the press that armed it
+				// ends over it.
 				if(Input.GetTouch(i).phase==TouchPhase.Ended)
 				{
 					for(int j=0; j<Btns.Length; j++)
@@ -309,6 +309,9 @@ public class MainMenu : MonoBehaviour {
 						PlayerPrefs.SetInt("ANTILAG_SET",antilagSet);
 						antiLagBool = false;
 					}
+					toModeBool = toSettBool = toShopBool = toAchBool = toSingleBool = toMultiBool = toLvlEditorBool = false;
+					toMainMenuBool = toBackBool = soundDownBool = soundUpBool = musicDownBool = musicUpBool = false;
+					langDownBool = langUpBool = antiLagBool = false;
 				}
 			}
 		}
@@ -522,6 +525,9 @@ public class MainMenu : MonoBehaviour {
 				PlayerPrefs.SetInt("ANTILAG_SET",antilagSet);
 				antiLagBool = false;
 			}
+			toModeBool = toSettBool = toShopBool = toAchBool = toSingleBool = toMultiBool = toLvlEditorBool = false;
+			toMainMenuBool = toBackBool = soundDownBool = soundUpBool = musicDownBool = musicUpBool = false;
+			langDownBool = langUpBool = antiLagBool = false;
 		}
 	}
 	/// <summary>

@@ -387,8 +387,8 @@ public class MenuLevels : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Uses the placement "rewardedVideo". If no ad is ready, nothing is shown and
-	/// BannerProgressBool keeps the value the caller set.
+	/// Uses the placement "rewardedVideo". If no ad is ready, nothing is shown. Either way
+	/// BannerProgressBool is cleared, so the button works again.
 	/// </summary>
 	public void ShowRewardedAd()
 	{
@@ -396,8 +396,8 @@ public class MenuLevels : MonoBehaviour {
 		{
 			var options = new UnityEngine.Advertisements.ShowOptions { resultCallback = HandleShowResult };
 			UnityEngine.Advertisements.Advertisement.Show("rewardedVideo", options);
-			BannerProgressBool = false;
 		}
+		BannerProgressBool = false;
 	}
 
 	/// <summary>
@@ -1143,8 +1143,8 @@ public class MenuLevels : MonoBehaviour {
 						}
 						if (ray.collider && ray.collider.tag == "GetCoins_Btn") {
 							if (getCoinsBool) {
-								// BannerProgressBool blocks a second request. ShowRewardedAd
-								// clears it only once an ad starts.
+								// BannerProgressBool blocks a second request until ShowRewardedAd
+								// returns.
 								if (!BannerProgressBool) {
 									BannerProgressBool = true;
 									ShowRewardedAd();
@@ -1550,8 +1550,9 @@ public class MenuLevels : MonoBehaviour {
 						}
 
 						// Players without premium get an interstitial on about 21% of rolls,
-						// because Next(100) yields 0–99 and 0–20 is 21 of those values.
-						if (fullVersion == 0) {
+						// because Next(100) yields 0–99 and 0–20 is 21 of those values. A tap
+						// rolls once, at j 0.
+						if (fullVersion == 0 && j == 0) {
 						
 							int rand = new System.Random ().Next (100);
 							if (rand <= 20) {

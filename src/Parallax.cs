@@ -19,13 +19,15 @@ public class Parallax : MonoBehaviour
     void Start()
     {
         this.previousCameraPosition = transform.position;
+        this.previousCameraPositionY = transform.position;
 
         this.parallaxScales = new float[this.backgrounds.Length];
 
         for (int i = 0; i < this.parallaxScales.Length; i++)
         {
             // The depth factor is the negated z. Example: a layer at z = -5 gets 5, and with
-            // smoothing 10 a camera step of +2 in x moves it -1. smoothing must be nonzero.
+            // smoothing 10 a camera step of +2 in x moves it -1. smoothing and smoothingY must be
+            // nonzero.
             this.parallaxScales[i] = this.backgrounds[i].position.z * -1;
         }
 
@@ -59,11 +61,9 @@ public class Parallax : MonoBehaviour
         // for height
         for (int i = 0; i < this.backgrounds.Length; i++)
         {
-            // The factor is -z at Start divided by the current z. This script never changes z, so
-            // the factor stays -1 and each layer follows the camera's vertical movement one for
-            // one.
+            // The factor is -z at Start divided by smoothingY, as for x.
             Vector3 paraBgDeltaY = (this.previousCameraPositionY - transform.position) *
-                                   (this.parallaxScalesY[i] / this.backgrounds[i].position.z);
+                                   (this.parallaxScalesY[i] / this.smoothingY);
             this.backgrounds[i].position = new Vector3(this.backgrounds[i].position.x,
                                                        this.backgrounds[i].position.y + paraBgDeltaY.y,
                                                        this.backgrounds[i].position.z);

@@ -92,7 +92,16 @@ public class LevelTests : SceneTest {
 		Transform camera = Camera.main.transform;
 		camera.position = camera.position + new Vector3(0, 1, 0);
 		Scenes.Frames(1);
-		Assert.Equal(1, Find("trees").transform.position.y, 4);
+		Assert.Equal(-0.5f, Find("trees").transform.position.y, 4);
+		Assert.Equal(-1, Find("hills").transform.position.y, 4);
 		Assert.Equal(drift + 0.002f, Offset("snow near").y, 5);
+	}
+
+	[Fact]
+	public void LayersStayPutWhenTheCameraStartsAboveTheOrigin() {
+		World.Load("level7");
+		Camera.main.transform.position = new Vector3(0, 3, -10);
+		Scenes.Frames(2);
+		Assert.Equal(0, Find("trees").transform.position.y, 4);
 	}
 }

@@ -51,14 +51,16 @@ public class StoreAndAdsTests : SceneTest {
 	}
 
 	[Fact]
-	public void SecondRequestIsRefusedWhileOneWaits() {
+	public void ButtonWorksAgainAfterNoVideoWasLoaded() {
 		Advertisement.ready = false;
 		Open();
 		Step("GetCoins_Btn");
-		Advertisement.ready = true;
-		Step("GetCoins_Btn");
 		Assert.Equal(0, Count("[ads] video"));
 		Assert.False(PlayerPrefs.HasKey("COIN"));
+		Advertisement.ready = true;
+		Step("GetCoins_Btn");
+		Assert.Equal(1, Count("[ads] video rewardedVideo shown"));
+		Assert.Equal(1000, PlayerPrefs.GetInt("COIN"));
 	}
 
 	[Fact]
