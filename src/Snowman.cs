@@ -7,52 +7,52 @@ using UnityEngine;
 public class Snowman : MonoBehaviour
 {
 
-    HingeJoint2D[] HJ;
-    SpriteRenderer[] SP;
+    HingeJoint2D[] joints;
+    SpriteRenderer[] sprites;
     float lerp = 1;
     float timer = 0;
 
-    bool Bool = false;
-    bool Bool1 = false;
+    bool broken = false;
+    bool fading = false;
 
     void Start()
     {
-        HJ = GetComponentsInChildren<HingeJoint2D>();
-        SP = GetComponentsInChildren<SpriteRenderer>();
+        joints = GetComponentsInChildren<HingeJoint2D>();
+        sprites = GetComponentsInChildren<SpriteRenderer>();
     }
 
     void FixedUpdate()
     {
-        if(Bool == true)
+        if(broken == true)
         {
             // Inside FixedUpdate, Time.deltaTime returns the fixed timestep.
             if (timer > 0) timer -= Time.deltaTime;
-            else Bool1 = true;
+            else fading = true;
         }
-        for(int i = 0; i < HJ.Length; i++)
+        for(int i = 0; i < joints.Length; i++)
         {
-            if (Bool == false)
+            if (broken == false)
             {
                 // A destroyed joint compares equal to null under Unity's == overload, which is how
                 // the break is detected.
-                if (HJ[i] == null)
+                if (joints[i] == null)
                 {
                     lerp = 1;
                     timer = 2;
-                    Bool = true;
+                    broken = true;
                 }
             }
         }
-        if(Bool1 == true)
+        if(fading == true)
         {
             // Alpha drops by 1 per second, so the fade lasts about 0.95 s before the destroy below
             // 0.05.
             lerp = Mathf.MoveTowards(lerp, 0, Time.deltaTime);
-            for (int i = 0; i < SP.Length; i++)
+            for (int i = 0; i < sprites.Length; i++)
             {
-                Color tempo = SP[i].color;
-                tempo.a = lerp;
-                SP[i].color = tempo;
+                Color color = sprites[i].color;
+                color.a = lerp;
+                sprites[i].color = color;
             }
             if(lerp < 0.05f)
             {
