@@ -14,12 +14,12 @@ public class MenuLevels : MonoBehaviour {
 	public static MenuLevels Instance { get; set; }
 
 	/// <summary>
-	/// lvl is the highest level reached. season is 1–4 for what is shown, and season1 is the season
+	/// lvl is the highest level reached. season is 1–4 for what is shown, and lvlSeason is the season
 	/// of the level page. bikeInt is 0–3 and Xprice is the price multiplier. fullVersion and
 	/// noRateShow are 0 or 1.
 	/// </summary>
 	int lvl, speedLvl, speedRotLvl, wheelLvl, massLvl, stars, bikeInt, buyState, 
-	season, season1, Xprice, soundSet, musicSet, antilagSet, langSet, coin, fullVersion, noRateShow;
+	season, lvlSeason, Xprice, soundSet, musicSet, antilagSet, langSet, coin, fullVersion, noRateShow;
 
 	/// <summary>
 	/// priceAdvBike holds the base upgrade prices, indexed 0 speed, 1 rotation, 2 tire grip and 3
@@ -183,14 +183,14 @@ public class MenuLevels : MonoBehaviour {
 
 
 		// Seasons are bands of 15 on lvl: up to 15 is season 1, 16–30 is 2, 31–45 is 3 and 46–60
-		// is 4. A saved lvl above 60 matches no band and leaves season, season1 and bikeInt at 0.
+		// is 4. A saved lvl above 60 matches no band and leaves season, lvlSeason and bikeInt at 0.
 		if (lvl <= 15)
 		{
 			bikeInt = 0;
 			
 			season = 1;
 
-			season1 = 1;
+			lvlSeason = 1;
 
 			season1Trees.SetActive(true);
 			season1Back.SetActive (true);
@@ -217,7 +217,7 @@ public class MenuLevels : MonoBehaviour {
 			
 			season = 2;
 
-			season1 = 2;
+			lvlSeason = 2;
 
 			season1Trees.SetActive(false);
 			season1Back.SetActive (false);
@@ -242,7 +242,7 @@ public class MenuLevels : MonoBehaviour {
 			
 			season = 3;
 
-			season1 = 3;
+			lvlSeason = 3;
 
 			season1Trees.SetActive(false);
 			season1Back.SetActive (false);
@@ -267,7 +267,7 @@ public class MenuLevels : MonoBehaviour {
 			
 			season = 4;
 
-			season1 = 4;
+			lvlSeason = 4;
 
 			season1Trees.SetActive(false);
 			season1Back.SetActive (false);
@@ -632,7 +632,7 @@ public class MenuLevels : MonoBehaviour {
 
 										toMenuName = "toMenuLvl";
 
-										bikeInt = season1 - 1;
+										bikeInt = lvlSeason - 1;
 										warning.SetActive (false);
 										lvlPlayBool = false;
 
@@ -674,7 +674,7 @@ public class MenuLevels : MonoBehaviour {
 
 											// Shows the bike of the season whose level list is on
 											// screen.
-											bikeInt = season1 - 1;
+											bikeInt = lvlSeason - 1;
 
 											animMotoShopBool = true;
 											warning.SetActive (false);
@@ -729,7 +729,7 @@ public class MenuLevels : MonoBehaviour {
 
 									toMenuName = "toMenuMotoShop";
 
-									bikeInt = season1 - 1;
+									bikeInt = lvlSeason - 1;
 									warning.SetActive (false);
 
 									animMotoShopBool = true;
@@ -751,7 +751,7 @@ public class MenuLevels : MonoBehaviour {
 
 									toMenuName = "toMenuShop";
 
-									bikeInt = season1 - 1;
+									bikeInt = lvlSeason - 1;
 									warning.SetActive (false);
 									anim.SetBool ("toBuyWindow", false);
 
@@ -1034,7 +1034,7 @@ public class MenuLevels : MonoBehaviour {
 
 						// The bike arrows move bikeInt and season together without bounds checks.
 						// ToBikeShop clamps bikeInt to 0–3, and ToUpdateAdv re-derives bikeInt
-						// from season. season1 is left alone, so the level page stays as it was.
+						// from season. lvlSeason is left alone, so the level page stays as it was.
 						if (ray.collider && ray.collider.tag == "PrevBike_Btn") {
 							if (prevBikeBool) {
 
@@ -1080,13 +1080,13 @@ public class MenuLevels : MonoBehaviour {
 
 
 
-						// The level arrows keep season within 1–4 and carry season1 along with it.
+						// The level arrows keep season within 1–4 and carry lvlSeason along with it.
 						if (ray.collider && ray.collider.tag == "Prev_Btn") {
 							if (prevLvlBool) {
 								if (season > 1 && !animSeasonBool) {
 									season--;
 
-									season1 = season;
+									lvlSeason = season;
 
 									anim.SetBool ("toSeason", true);
 
@@ -1103,7 +1103,7 @@ public class MenuLevels : MonoBehaviour {
 								if (season < 4 && !animSeasonBool) {
 									season++;
 
-									season1 = season;
+									lvlSeason = season;
 
 									anim.SetBool ("toSeason", true);
 
@@ -1536,7 +1536,7 @@ public class MenuLevels : MonoBehaviour {
 
 								toMenuName = "toMenuLvl";
 
-								bikeInt = season1 - 1;
+								bikeInt = lvlSeason - 1;
 								warning.SetActive(false);
 								lvlPlayBool = false;
 
@@ -1583,7 +1583,7 @@ public class MenuLevels : MonoBehaviour {
 								toMenuName = "toMenuMotoShop";
 
 
-								bikeInt = season1 - 1;
+								bikeInt = lvlSeason - 1;
 								animMotoShopBool = true;
 								warning.SetActive(false);
 
@@ -1640,7 +1640,7 @@ public class MenuLevels : MonoBehaviour {
 						toMenuName = "toMenuMotoShop";
 
 
-						bikeInt = season1 - 1;
+						bikeInt = lvlSeason - 1;
 						warning.SetActive(false);
 
 						animMotoShopBool = true;
@@ -1675,7 +1675,7 @@ public class MenuLevels : MonoBehaviour {
 						toMenuName = "toMenuShop";
 						
 
-						bikeInt = season1 - 1;
+						bikeInt = lvlSeason - 1;
 						warning.SetActive(false);
 						anim.SetBool ("toBuyWindow", false);
 
@@ -1991,7 +1991,7 @@ public class MenuLevels : MonoBehaviour {
 					if (season > 1 && !animSeasonBool) {
 						season--;
 
-						season1 = season;
+						lvlSeason = season;
 						
 						anim.SetBool("toSeason", true);
 						
@@ -2008,7 +2008,7 @@ public class MenuLevels : MonoBehaviour {
 					if (season < 4 && !animSeasonBool) {
 						season++;
 
-						season1 = season;
+						lvlSeason = season;
 						
 						anim.SetBool("toSeason", true);
 
@@ -2517,7 +2517,7 @@ public class MenuLevels : MonoBehaviour {
 		
 		for(int i =0;i < 75; i++){
 			if (lvlSelectName == "level" + i) {
-				if (bikeInt == season1 - 1) {
+				if (bikeInt == lvlSeason - 1) {
 					PlayLvlBtn.SetActive (true);
 				} else {
 					PlayLvlBtn.SetActive (false);
