@@ -1554,8 +1554,7 @@ public class MenuLevels : MonoBehaviour {
 						// rolls once, at j 0.
 						if (fullVersion == 0 && j == 0) {
 						
-							int rand = new System.Random ().Next (100);
-							if (rand <= 20) {
+							if (new System.Random ().Next (100) <= 20) {
 								ShowFull ();
 							}
 
@@ -1651,8 +1650,7 @@ public class MenuLevels : MonoBehaviour {
 						// shop.
 						if (fullVersion == 0) {
 
-							int rand = new System.Random ().Next (100);
-							if (rand <= 20) {
+							if (new System.Random ().Next (100) <= 20) {
 								ShowFull ();
 							}
 
@@ -2302,7 +2300,7 @@ public class MenuLevels : MonoBehaviour {
 				bike[i].SetActive(true);
 				// Lifts the whole bike by 1 whenever its first child sits below world y 1. This
 				// repeats on each call for as long as that holds.
-				if(bike[i].transform.GetChild(0).transform.position.y < 1){
+				if(bike[i].transform.GetChild(0).position.y < 1){
 					bike[i].transform.position = new Vector3(bike[i].transform.position.x, bike[i].transform.position.y + 1, bike[i].transform.position.z);
 				}
 
