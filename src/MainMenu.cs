@@ -114,7 +114,6 @@ public class MainMenu : MonoBehaviour {
 					if(hit.collider && hit.collider.tag=="Play_Btn")
 					{
 						toModeBool=true;
-					}else{
 					}
 					if(hit.collider && hit.collider.tag=="Sett_Btn")
 					{
@@ -271,8 +270,8 @@ public class MainMenu : MonoBehaviour {
 					}
 					if(hit.collider && hit.collider.tag=="Lang-_Btn" && langDownBool)
 					{
-						// Wraps 0 down to 4, so the five languages cycle. A stored value outside
-						// 0..4 snaps to 4 here, or to 0 at line 264, on the next press.
+						// Wraps 0 down to 4, so the five languages cycle. A stored value below 0
+						// snaps to 4 here, and one above 4 snaps to 0 on the next Lang+ press.
 						if(langSet<=0)
 						{
 							langSet=4;
@@ -333,7 +332,7 @@ public class MainMenu : MonoBehaviour {
 			}
 			if(hit.collider && hit.collider.tag=="Play_Btn")
 			{
-				// Only the mouse path sets playBtnOff. Line 379 clears it on every mouse release,
+				// Only the mouse path sets playBtnOff. Every mouse release clears it,
 				// wherever the pointer is.
 				CanvasAnim.SetBool("playBtnOff",true);
 				toModeBool=true;
@@ -569,8 +568,8 @@ public class MainMenu : MonoBehaviour {
 			langSetText.text = "Deutsch";
 		}
 		langSetText.transform.GetChild(0).GetComponent<TextMesh>().text =langSetText.text;
-		// Any nonzero value, including a malformed stored one, shows the check mark. The toggle at
-		// line 277 then resets such a value to 0.
+		// Any nonzero value, including a malformed stored one, shows the check mark. The AntiLag
+		// toggle then resets such a value to 0.
 		if(antilagSet==0)
 		{
 			antiLagCheck.SetActive(false);
